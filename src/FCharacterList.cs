@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Fills a static list of character sprite pairs; the list is static, so every Start adds ten more
+/// entries.
+/// </summary>
+public class FCharacterList : MonoBehaviour {
+	public GameObject[] character1;
+	public GameObject[] character2;
+	public GameObject[] character3;
+	public GameObject[] character4;
+	public GameObject[] character5;
+	public GameObject[] character6;
+	public GameObject[] character7;
+	public GameObject[] character8;
+	public GameObject[] character9;
+	public GameObject[] character10;
+	public static System.Collections.ArrayList charList=new System.Collections.ArrayList();
+	// Use this for initialization
+	void Start () {
+
+		charList.Add (character1);
+		charList.Add (character2);
+		// character2 is added twice and character3 is never added, so index 2 repeats index 1.
+		charList.Add (character2);
+		charList.Add (character4);
+		charList.Add (character5);
+		charList.Add (character6);
+		charList.Add (character7);
+		charList.Add (character8);
+		charList.Add (character9);
+		charList.Add (character10);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
