@@ -22,8 +22,7 @@ public class FCharacterList : MonoBehaviour {
 
 		charList.Add (character1);
 		charList.Add (character2);
-		// character2 is added twice and character3 is never added, so index 2 repeats index 1.
-		charList.Add (character2);
+		charList.Add (character3);
 		charList.Add (character4);
 		charList.Add (character5);
 		charList.Add (character6);

@@ -61,9 +61,7 @@ public class FSpawner : MonoBehaviour
 		CCAppController.Ftimeover=false;
 		charList.Add (character1);
 		charList.Add (character2);
-		// character2 is added twice and character3 is skipped, so picks at index 1 and 2 give the
-		// same pair.
-		charList.Add (character2);
+		charList.Add (character3);
 		charList.Add (character4);
 		charList.Add (character5);
 		charList.Add (character6);

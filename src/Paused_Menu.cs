@@ -67,6 +67,7 @@ public class Paused_Menu : MonoBehaviour {
             
         }
 		gameObject.SetActive(false);
+        EnableAllButons();
         pauseBtn.GetComponent<ClickedDetactorAds>().enabled = true;
         // Time resumes only after the popup is gone.
         Time.timeScale = 1f;

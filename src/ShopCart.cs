@@ -263,6 +263,41 @@ public class ShopCart : MonoBehaviour
     }
 
     /// <summary>
+    /// Note handler. The top note goes into the drawer and is removed, and the note under it
+    /// becomes clickable. When the last note is taken the hand hides and Reset sends the customer
+    /// away.
+    /// </summary>
+    private IEnumerator takeMoney()
+    {
+        GameManager.Instance.money--;
+        GameObject note = this.m[GameManager.Instance.money];
+        this.m[GameManager.Instance.money] = null;
+        note.GetComponent<BoxCollider>().enabled = false;
+        iTween.MoveTo(note, iTween.Hash(new object[]
+        {
+            "position",
+            this.opend.transform.position,
+            "time",
+            0.5f,
+            "easetype",
+            iTween.EaseType.linear
+        }));
+        MainScr.moveSounds();
+        yield return new WaitForSeconds(0.5f);
+        UnityEngine.Object.Destroy(note);
+        if (GameManager.Instance.money > 0)
+        {
+            this.m[GameManager.Instance.money - 1].GetComponent<BoxCollider>().enabled = true;
+        }
+        else
+        {
+            iTween.Stop(this.hand);
+            this.hand.SetActive(false);
+            base.StartCoroutine("Reset");
+        }
+    }
+
+    /// <summary>
     /// Calculator "clear" button. It throws away the digits typed so far and restores ct to the
     /// digit count saved in cc, so the same price can be re-entered. It also puts the keypad back
     /// into its pulsing, clickable state.
