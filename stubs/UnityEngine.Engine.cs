@@ -86,7 +86,7 @@ namespace UnityEngine
         /// <summary>Presses the pointer at a screen point for one frame.</summary>
         public static void Tap(Vector3 screenPoint)
         {
-            press = screenPoint;
+            press = Input.mousePosition = screenPoint;
             Frame();
         }
 
@@ -208,7 +208,7 @@ namespace UnityEngine
         internal static void Enable(Behaviour b, bool on)
         {
             if (loading || !b.gameObject.inScene) return;
-            if (b is MonoBehaviour mb)
+            if (b is MonoBehaviour mb && (on || mb.awoken))
             {
                 if (on && !mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
                 Call(mb, on ? "OnEnable" : "OnDisable");

@@ -17,12 +17,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition { get; private set; }
-        public static bool GetMouseButtonDown(int button)
-        {
-            if (Engine.press is Vector3 p) mousePosition = p;
-            return button == 0 && Engine.press != null;
-        }
+        public static Vector3 mousePosition { get; internal set; }
+        public static bool GetMouseButtonDown(int button) => button == 0 && Engine.press != null;
         public static int touchCount => Engine.press == null ? 0 : 1;
         public static Touch GetTouch(int index) => new Touch { phase = TouchPhase.Began, position = Engine.press.Value };
         public static bool GetKey(KeyCode key) => key != KeyCode.None && Engine.keyDown == key;
