@@ -101,7 +101,7 @@ static class ShopScene
         scooter.Add<AudioSource>();
         scooter.Add<RotateTyre>("t1", Sprite("tyre1", scooter, -0.5f, -0.4f), "t2", Sprite("tyre2", scooter, 0.5f, -0.4f),
             "pos", new Vector3(12, -4.2f), "time", 8f);
-        if (Engine.loadedLevel == 4)
+        if (Application.loadedLevel == 4)
         {
             Sprite("doorleft", null, -2.55f, 0);
             Sprite("doorright", null, 2.8f, 0);

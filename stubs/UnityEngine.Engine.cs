@@ -18,9 +18,9 @@ namespace UnityEngine
         public static TextWriter Out = Console.Out;
         public static bool QuitRequested;
         public static readonly List<string> Labels = new List<string>();
-        public static int loadedLevel = -1;
-        public static long frame;
 
+        internal static int loadedLevel = -1;
+        internal static long frame;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly List<Coroutine> routines = new List<Coroutine>();

@@ -35,7 +35,7 @@ public class Play
     }
 
     public string Output => output.ToString();
-    public string Scene => Engine.BuildList[Engine.loadedLevel].name;
+    public string Scene => Application.loadedLevelName;
     public static GameObject Find(string name) => GameObject.Find(name);
 }
 
