@@ -7,8 +7,10 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public Vector2 size = new Vector2(1, 1);
-        public bool OverlapPoint(Vector2 point) =>
-            System.Math.Abs(point.x - transform.position.x) <= size.x / 2 && System.Math.Abs(point.y - transform.position.y) <= size.y / 2;
+        public bool OverlapPoint(Vector2 point) => InBox(this, size, point);
+
+        internal static bool InBox(Component c, Vector2 size, Vector2 point) =>
+            System.Math.Abs(point.x - c.transform.position.x) <= size.x / 2 && System.Math.Abs(point.y - c.transform.position.y) <= size.y / 2;
     }
 
     public class BoxCollider2D : Collider2D { }
@@ -16,8 +18,7 @@ namespace UnityEngine
     public class Collider : Behaviour
     {
         public Vector3 size = new Vector3(1, 1, 1);
-        internal bool Contains(Vector2 point) =>
-            System.Math.Abs(point.x - transform.position.x) <= size.x / 2 && System.Math.Abs(point.y - transform.position.y) <= size.y / 2;
+        internal bool Contains(Vector2 point) => Collider2D.InBox(this, size, point);
     }
 
     public class BoxCollider : Collider { }

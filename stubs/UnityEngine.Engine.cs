@@ -177,6 +177,10 @@ namespace UnityEngine
             return methods[(type, name)] = m;
         }
 
+        /// <summary>Calls the method, passing the value where it takes one.</summary>
+        internal static object Invoke(MethodInfo m, object target, object value) =>
+            m.Invoke(target, m.GetParameters().Length == 1 ? new[] { value } : null);
+
         static void Call(MonoBehaviour b, string message)
         {
             MethodInfo m = Method(b.GetType(), message);

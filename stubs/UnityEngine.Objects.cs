@@ -23,16 +23,18 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj) => Engine.destroyQueue.Add(obj);
 
+        static GameObject Owner(Object obj) => obj as GameObject ?? (obj as Component).gameObject;
+
         public static void DontDestroyOnLoad(Object obj)
         {
-            GameObject go = obj as GameObject ?? (obj as Component).gameObject;
+            GameObject go = Owner(obj);
             while (go.transform.parent != null) go = go.transform.parent.gameObject;
             go.kept = true;
         }
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            GameObject source = Owner(original);
             return Instantiate(original, source.transform.position, source.transform.rotation);
         }
 
@@ -40,7 +42,7 @@ namespace UnityEngine
         /// that point into the copied hierarchy point at the copies.</summary>
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? (original as Component).gameObject;
+            GameObject source = Owner(original);
             var map = new Dictionary<Object, Object>();
             GameObject copy = Copy(source, null, map);
             copy.name = source.name + "(Clone)";
@@ -152,8 +154,7 @@ namespace UnityEngine
                 MethodInfo m = Engine.Method(b.GetType(), methodName);
                 if (m == null) continue;
                 received = true;
-                object result = m.Invoke(b, m.GetParameters().Length == 1 ? new[] { value } : null);
-                if (result is IEnumerator routine) b.StartCoroutine(routine);
+                if (Engine.Invoke(m, b, value) is IEnumerator routine) b.StartCoroutine(routine);
             }
             if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
@@ -252,7 +253,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName, object value)
         {
             MethodInfo m = Engine.Method(GetType(), methodName);
-            return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null));
+            return StartCoroutine((IEnumerator)Engine.Invoke(m, this, value));
         }
 
         /// <summary>Calls the method after delay seconds of scaled time.</summary>
