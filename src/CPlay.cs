@@ -21,14 +21,9 @@ public class CPlay : MonoBehaviour
 		{
 			if (Utility.isClicked_2Dlayer(GetComponent<Collider2D>(),lay))
 			{
-				if(CCAppController.volume)
+				for (int i = 0; i<arr.Length; i++)
 				{
-					// The objects in arr are only turned on when volume is on; the menu is hidden
-					// either way.
-					for (int i = 0; i<arr.Length; i++)
-					{
-						arr[i].SetActive(true);
-					}
+					arr[i].SetActive(true);
 				}
 				this.gameObject.transform.parent.gameObject.SetActive (false);
 			}

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Fills a static list of character sprite pairs; the list is static, so every Start adds ten more
-/// entries.
+/// Fills a static list of character sprite pairs; every Start empties it first, so it holds the
+/// ten pairs of the scene last loaded.
 /// </summary>
 public class FCharacterList : MonoBehaviour {
 	public GameObject[] character1;
@@ -19,7 +19,7 @@ public class FCharacterList : MonoBehaviour {
 	public static System.Collections.ArrayList charList=new System.Collections.ArrayList();
 	// Use this for initialization
 	void Start () {
-
+		charList.Clear ();
 		charList.Add (character1);
 		charList.Add (character2);
 		charList.Add (character3);

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Play button for the odd-one-out game; it hides its parent and enables plays only when volume is
-/// on.
+/// Play button for the odd-one-out game; it hides its parent and enables plays.
 /// </summary>
 public class FPlay : MonoBehaviour
 {
@@ -20,10 +19,8 @@ public class FPlay : MonoBehaviour
 		{
 			if (Utility.isClicked_2D(GetComponent<Collider2D>()))
 			{
-				if(CCAppController.volume){
-					for (int i=0; i<plays.Length; i++) {
-						plays[i].SetActive(true);
-					}
+				for (int i=0; i<plays.Length; i++) {
+					plays[i].SetActive(true);
 				}
 				this.gameObject.transform.parent.gameObject.SetActive (false);
 			}

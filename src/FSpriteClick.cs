@@ -11,6 +11,8 @@ public class FSpriteClick : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		// A new grid takes taps even when time ran out, or the scene closed, before CallDestroy.
+		isClicked=false;
 	}
 	
 	// Update is called once per frame

@@ -52,9 +52,9 @@ public class MainMenuButton : MonoBehaviour
                 // Escape opens a dialog only in scene 1.
                 if (Application.loadedLevel == 1)
                 {
-                    // "escbtn" alternates on each press: one press opens a dialog and the next one
-                    // hides them. It is saved in PlayerPrefs, so the phase carries over between
-                    // sessions.
+                    // "escbtn" is 1 from the press that opens a dialog until HideAllPanel closes it.
+                    // It is saved in PlayerPrefs: after a quit with a dialog up, the first Escape of
+                    // the next session only resets it.
                     if (PlayerPrefs.GetInt("escbtn") == 0)
                     {
                         PlayerPrefs.SetInt("escbtn", 1);
@@ -80,8 +80,6 @@ public class MainMenuButton : MonoBehaviour
             }
             else
             {
-                // Closing a dialog here leaves "escbtn" at 1, so the next Escape with no dialog
-                // open only resets it to 0.
                 HideAllPanel();
             }
         }
@@ -122,6 +120,7 @@ public class MainMenuButton : MonoBehaviour
     public void HideAllPanel()
     {
         DialgouOpen = false;
+        PlayerPrefs.SetInt("escbtn", 0);
        EnableAllButons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(false);

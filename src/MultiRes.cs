@@ -46,9 +46,8 @@ public class MultiRes : MonoBehaviour {
 	void Update () {
     	if(!CCAppController.chartBoostShow) {
 			if(!CCAppController.gameOver) {
-				// GetKey is true every frame the key is held, so this branch repeats while Escape
-				// stays down.
-				if(Input.GetKey(KeyCode.Escape)) {
+				// GetKeyDown is true only in the frame the key goes down, so a held Escape acts once.
+				if(Input.GetKeyDown(KeyCode.Escape)) {
 					if(current != 1) {
 				 		off.SetActive(true);
 						// A time scale of 0 freezes physics and scaled tweens until something

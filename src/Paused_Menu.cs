@@ -42,7 +42,9 @@ public class Paused_Menu : MonoBehaviour {
     void PanelOff()
     {
         Debug.LogError("cross button + resume");
-        // The popup closes 0.2 s after the close or resume button is pressed.
+        // The popup closes 0.2 s after the close or resume button is pressed. Time must run first,
+        // as in Home_Fun, or the scaled-time Invoke would never fire at a timeScale of 0.
+        Time.timeScale = 1f;
         Invoke("_delay",0.2f);
     }
     void _delay()
@@ -69,7 +71,7 @@ public class Paused_Menu : MonoBehaviour {
 		gameObject.SetActive(false);
         EnableAllButons();
         pauseBtn.GetComponent<ClickedDetactorAds>().enabled = true;
-        // Time resumes only after the popup is gone.
+        // Time runs on once the popup is gone.
         Time.timeScale = 1f;
     }
     /// <summary>

@@ -46,7 +46,7 @@ public class MenuTests
         Assert.True(Locked("rateus") && !Play.Find("play").GetComponent<BoxCollider>().enabled);
         p.Do("tap rate");
         Assert.Contains("[url] " + AdsIds.appId, p.Output);
-        p.Do("key Escape", "key Escape", "key Escape");
+        p.Do("key Escape", "key Escape");
         Assert.Null(Play.Find("RateUs"));
         Assert.NotNull(Play.Find("ExitPanel"));
         p.Do("tap no");
@@ -58,7 +58,7 @@ public class MenuTests
         Assert.Null(Play.Find("InAppBuy"));
         Assert.Contains("[url] " + AdsIds.PrivacyPolicy, p.Output);
         Assert.Contains("[url] " + AdsIds.moreGames, p.Output);
-        p.Do("key Escape", "key Escape", "tap yes");
+        p.Do("key Escape", "tap yes");
         Assert.True(Engine.QuitRequested);
     }
 
@@ -153,6 +153,9 @@ public class MenuTests
         var p = new Play().Do("load Shop1", "wait 0.1", "key Escape");
         Assert.Equal((0f, true), (Time.timeScale, CCAppController.backScreen));
         Assert.NotNull(Play.Find("off"));
+        p.Do("tap pause", "tap popupResume", "wait 0.3");
+        Assert.Equal((null, 1f), (Play.Find("PausePopup"), Time.timeScale));
+        Assert.True(Play.Find("pause").GetComponent<ClickedDetactorAds>().enabled);
         p.Do("load SelectLevel", "wait 0.1", "key Escape");
         Assert.Equal("MainMenu", p.Scene);
     }

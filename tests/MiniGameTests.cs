@@ -59,6 +59,17 @@ public class MiniGameTests
         Assert.Equal("09", Engine.Labels.Single());
     }
 
+    [Fact]
+    public void PlayStartsEitherGameWithSoundOff()
+    {
+        var p = new Play();
+        CCAppController.volume = false;
+        p.Do("load TapGame", "tap play");
+        Assert.NotNull(Play.Find("Timmer"));
+        p.Do("load OddOneOut", "tap play");
+        Assert.Equal(4, Cells().Length);
+    }
+
     static GameObject[] Cells() => Engine.Objects().Where(g => g.GetComponent<FSpriteClick>() != null).ToArray();
 
     [Fact]
@@ -88,6 +99,16 @@ public class MiniGameTests
         CCAppController.Fhighscore = 0;
         p.Do("load OddOneOut", "wait 0.1");
         Assert.Equal(1, CCAppController.Fhighscore);
+    }
+
+    [Fact]
+    public void ACellTappedJustBeforeTimeOverLeavesTheNextGamePlayable()
+    {
+        var p = new Play().Do("load OddOneOut", "tap play", "wait 29.7");
+        p.Do("tap " + Cells().First(c => !c.GetComponent<FSpriteClick>().isOdd).name, "wait 1");
+        Assert.Empty(Cells());
+        p.Do("load OddOneOut", "tap play").Do("tap " + Cells().First(c => c.GetComponent<FSpriteClick>().isOdd).name);
+        Assert.Equal(1, CCAppController.Fscore);
     }
 
     [Fact]
