@@ -21,9 +21,8 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => button == 0 && Engine.press != null;
         public static int touchCount => Engine.press == null ? 0 : 1;
         public static Touch GetTouch(int index) => new Touch { phase = TouchPhase.Began, position = Engine.press.Value };
-        public static bool GetKey(KeyCode key) => key != KeyCode.None && Engine.keyDown == key;
         /// <summary>A key is held for one frame only, so it goes down in the frame it is held.</summary>
-        public static bool GetKeyDown(KeyCode key) => GetKey(key);
+        public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && Engine.keyDown == key;
         public static bool GetKeyUp(KeyCode key) => key != KeyCode.None && Engine.keyUp == key;
     }
 
