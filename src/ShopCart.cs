@@ -144,7 +144,7 @@ public class ShopCart : MonoBehaviour
             Debug.Log("noOfItems=" + this.noOfItems);
             // b is the progress-bar share per item. For example, 3 items gives 0.333 each, so the
             // bar is full after the last price.
-            this.b = 1f / (float)this.noOfItems;
+            this.b = 1f / this.noOfItems;
             Debug.Log("b=" + this.b);
             // noi remembers the first item's index. getPrice compares against it so the "enter
             // price" hint appears only for the first item.
@@ -414,12 +414,12 @@ public class ShopCart : MonoBehaviour
             this.characters[this.chr].transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = this.thinkBubble[this.fooditem];
             this.characters[this.chr].transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = true;
             GameObject.Find("thinkS").GetComponent<AudioSource>().Play();
-            Transform transform = UnityEngine.Object.Instantiate<Transform>(this.fooditems[this.fooditem]);
-            transform.gameObject.GetComponent<SpriteRenderer>().sprite = this.items[this.fooditem];
-            transform.transform.parent = GameObject.Find("items").transform;
+            Transform food = UnityEngine.Object.Instantiate<Transform>(this.fooditems[this.fooditem]);
+            food.GetComponent<SpriteRenderer>().sprite = this.items[this.fooditem];
+            food.parent = GameObject.Find("items").transform;
             // The spawned item gets the current customer's stand position.
-            transform.GetComponent<DestroyObject>().pos = this.positions[this.chr];
-            iTween.ScaleTo(transform.gameObject, iTween.Hash(new object[]
+            food.GetComponent<DestroyObject>().pos = this.positions[this.chr];
+            iTween.ScaleTo(food.gameObject, iTween.Hash(new object[]
             {
                 "x",
                 1.2f,
@@ -432,7 +432,7 @@ public class ShopCart : MonoBehaviour
                 "looptype",
                 iTween.LoopType.pingPong
             }));
-            GameObject.Find("GudPar").transform.localPosition = transform.transform.localPosition;
+            GameObject.Find("GudPar").transform.localPosition = food.localPosition;
             if (this.f1)
             {
                 GameObject.Find("v1").GetComponent<AudioSource>().Play();
@@ -491,7 +491,7 @@ public class ShopCart : MonoBehaviour
         this.barnum = 0f;
         this.b = 0f;
         this.flag = false;
-        this.bar.GetComponent<Image>().fillAmount = 0f;
+        this.bar.fillAmount = 0f;
         this.opend.SetActive(false);
         this.close_d.SetActive(true);
         GameObject.Find("closedS").GetComponent<AudioSource>().Play();
@@ -594,10 +594,9 @@ public class ShopCart : MonoBehaviour
             this.m[GameManager.Instance.money] = this.o;
             GameManager.Instance.money++;
         }
-        int num;
         // Slides the notes in from the last one stored to the first, one second each. Empty slots
         // are skipped without waiting.
-        for (int i = 3; i >= 0; i = num - 1)
+        for (int i = 3; i >= 0; i--)
         {
             if (this.m[i] != null)
             {
@@ -615,7 +614,6 @@ public class ShopCart : MonoBehaviour
                 MainScr.moveSounds();
                 yield return new WaitForSeconds(1f);
             }
-            num = i;
         }
         this.close_d.SetActive(false);
         this.opend.SetActive(true);
@@ -986,7 +984,7 @@ public class ShopCart : MonoBehaviour
         if (this.bar.fillAmount < this.barnum)
         {
             Debug.Log("In fill");
-            this.bar.GetComponent<Image>().fillAmount += 0.02f;
+            this.bar.fillAmount += 0.02f;
             return;
         }
         GameObject.Find("spi1").GetComponent<ParticleSystem>().Play();
