@@ -21,12 +21,12 @@ public class ShopCart : MonoBehaviour
     private int noOfItems;
     private int chr;
     private int fooditem;
-    private int c1;
-    private int p;
-    private int p1;
-    private int n2;
-    private int cc;
-    private int noi;
+    private int enteredPrice;
+    private int tagIndex;
+    private int price;
+    private int typedNumber;
+    private int digitCount;
+    private int firstItem;
     public GameObject enterPrice;
     public GameObject total;
     public GameObject pr1;
@@ -45,11 +45,11 @@ public class ShopCart : MonoBehaviour
     public GameObject opend;
     public GameObject close_d;
     private float barnum;
-    private float b;
-    private bool flag;
-    private bool f1;
-    private bool f2;
-    private GameObject o;
+    private float barStep;
+    private bool fillBar;
+    private bool greet;
+    private bool openDoors;
+    private GameObject paidNote;
     private bool[] prfg;
     /// <summary>
     /// Scene entry. Resets the shared GameManager counters so a new round never inherits money,
@@ -75,13 +75,13 @@ public class ShopCart : MonoBehaviour
             iTween.LoopType.pingPong
         }));
         WatchVideo.canvasName = "MyCanvas";
-        this.f1 = true;
-        this.f2 = true;
-        this.n2 = 0;
-        this.noi = 0;
+        this.greet = true;
+        this.openDoors = true;
+        this.typedNumber = 0;
+        this.firstItem = 0;
         this.barnum = 0f;
-        this.b = 0f;
-        this.flag = false;
+        this.barStep = 0f;
+        this.fillBar = false;
         this.prfg = new bool[4];
         GameManager.Instance.money = 0;
         // ctr2 is the 1-based slot for the next price line (pr1..pr4). It must start at 1 or
@@ -142,13 +142,13 @@ public class ShopCart : MonoBehaviour
             // ctr2 branches in Calculate.
             this.noOfItems = UnityEngine.Random.Range(1, 5);
             Debug.Log("noOfItems=" + this.noOfItems);
-            // b is the progress-bar share per item. For example, 3 items gives 0.333 each, so the
-            // bar is full after the last price.
-            this.b = 1f / this.noOfItems;
-            Debug.Log("b=" + this.b);
-            // noi remembers the first item's index. getPrice compares against it so the "enter
-            // price" hint appears only for the first item.
-            this.noi = this.noOfItems - 1;
+            // barStep is the progress-bar share per item. For example, 3 items gives 0.333 each, so
+            // the bar is full after the last price.
+            this.barStep = 1f / this.noOfItems;
+            Debug.Log("b=" + this.barStep);
+            // firstItem remembers the first item's index. getPrice compares against it so the
+            // "enter price" hint appears only for the first item.
+            this.firstItem = this.noOfItems - 1;
             // Picks a character slot 1..8 that no earlier customer used this round, so no
             // character is shown twice. At most 8 customers per round matches the 8 slots.
             this.chr = UnityEngine.Random.Range(1, 9);
@@ -172,10 +172,10 @@ public class ShopCart : MonoBehaviour
             }));
             this.characters[this.chr].GetComponent<AudioSource>().Play();
             yield return new WaitForSeconds(1f);
-            // f1 and f2 make the greeting voice and the door opening play once per customer, not
-            // once per item.
-            this.f1 = true;
-            this.f2 = true;
+            // greet and openDoors make the greeting voice and the door opening play once per
+            // customer, not once per item.
+            this.greet = true;
+            this.openDoors = true;
             // The count drops when the customer arrives, so 0 here means this is the last
             // customer.
             this.noOfPeople--;
@@ -299,8 +299,8 @@ public class ShopCart : MonoBehaviour
 
     /// <summary>
     /// Calculator "clear" button. It throws away the digits typed so far and restores ct to the
-    /// digit count saved in cc, so the same price can be re-entered. It also puts the keypad back
-    /// into its pulsing, clickable state.
+    /// digit count saved in digitCount, so the same price can be re-entered. It also puts the
+    /// keypad back into its pulsing, clickable state.
     /// </summary>
     public void clearScreen()
     {
@@ -319,9 +319,9 @@ public class ShopCart : MonoBehaviour
             iTween.EaseType.linear
         }));
         GameObject.Find("plus").GetComponent<tk2dButton>().enabled = false;
-        // cc keeps the original digit count because EnterNumber counts ct down to 0.
-        GameManager.Instance.ct = this.cc;
-        this.n2 = 0;
+        // digitCount keeps the original digit count because EnterNumber counts ct down to 0.
+        GameManager.Instance.ct = this.digitCount;
+        this.typedNumber = 0;
         this.pr1.SetActive(false);
         this.pr2.SetActive(false);
         this.pr3.SetActive(false);
@@ -365,12 +365,12 @@ public class ShopCart : MonoBehaviour
     /// </summary>
     private IEnumerator ThinkFood()
     {
-        this.n2 = 0;
+        this.typedNumber = 0;
         if (Application.loadedLevel == 4)
         {
             // The doors open only on this customer's first call. Later items for the same customer
             // skip the door.
-            if (this.f2)
+            if (this.openDoors)
             {
                 iTween.MoveTo(GameObject.Find("doorleft"), iTween.Hash(new object[]
                 {
@@ -395,7 +395,7 @@ public class ShopCart : MonoBehaviour
                     iTween.EaseType.linear
                 }));
                 GameObject.Find("doorS").GetComponent<AudioSource>().Play();
-                this.f2 = false;
+                this.openDoors = false;
             }
             yield return new WaitForSeconds(1f);
         }
@@ -433,10 +433,10 @@ public class ShopCart : MonoBehaviour
                 iTween.LoopType.pingPong
             }));
             GameObject.Find("GudPar").transform.localPosition = food.localPosition;
-            if (this.f1)
+            if (this.greet)
             {
                 GameObject.Find("v1").GetComponent<AudioSource>().Play();
-                this.f1 = false;
+                this.greet = false;
             }
             this.noOfItems--;
         }
@@ -489,8 +489,8 @@ public class ShopCart : MonoBehaviour
         GameObject.Find("thank").GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(1f);
         this.barnum = 0f;
-        this.b = 0f;
-        this.flag = false;
+        this.barStep = 0f;
+        this.fillBar = false;
         this.bar.fillAmount = 0f;
         this.opend.SetActive(false);
         this.close_d.SetActive(true);
@@ -572,26 +572,26 @@ public class ShopCart : MonoBehaviour
         {
             if (GameManager.Instance.totalcost >= 50)
             {
-                this.o = GameObject.Instantiate(this.Money[3].gameObject);
+                this.paidNote = GameObject.Instantiate(this.Money[3].gameObject);
                 GameManager.Instance.totalcost -= 50;
             }
             else if (GameManager.Instance.totalcost >= 20)
             {
-                this.o = GameObject.Instantiate(this.Money[2].gameObject);
+                this.paidNote = GameObject.Instantiate(this.Money[2].gameObject);
                 GameManager.Instance.totalcost -= 20;
             }
             else if (GameManager.Instance.totalcost >= 10)
             {
-                this.o = GameObject.Instantiate(this.Money[1].gameObject);
+                this.paidNote = GameObject.Instantiate(this.Money[1].gameObject);
                 GameManager.Instance.totalcost -= 10;
             }
             else if (GameManager.Instance.totalcost >= 5)
             {
-                this.o = GameObject.Instantiate(this.Money[0].gameObject);
+                this.paidNote = GameObject.Instantiate(this.Money[0].gameObject);
                 GameManager.Instance.totalcost -= 5;
             }
             // Notes are stored in m in payment order, and money counts them.
-            this.m[GameManager.Instance.money] = this.o;
+            this.m[GameManager.Instance.money] = this.paidNote;
             GameManager.Instance.money++;
         }
         // Slides the notes in from the last one stored to the first, one second each. Empty slots
@@ -661,18 +661,18 @@ public class ShopCart : MonoBehaviour
     /// </summary>
     private IEnumerator getPrice()
     {
-        // flag lets Update animate the bar toward the new barnum.
+        // fillBar lets Update animate the bar toward the new barnum.
         if (this.noOfItems >= 0)
         {
-            this.barnum += this.b;
-            this.flag = true;
+            this.barnum += this.barStep;
+            this.fillBar = true;
         }
         if (this.noOfItems != 0)
         {
             // Normal items cost 5..20. The tag sprite index is price - 5, so tags needs 16
             // entries.
-            this.p = UnityEngine.Random.Range(0, 16);
-            this.p1 = this.p + 5;
+            this.tagIndex = UnityEngine.Random.Range(0, 16);
+            this.price = this.tagIndex + 5;
         }
         else
         {
@@ -688,22 +688,22 @@ public class ShopCart : MonoBehaviour
             {
                 num = 15 - num;
             }
-            this.p = num - 5;
-            this.p1 = num;
+            this.tagIndex = num - 5;
+            this.price = num;
         }
-        // ct is the number of digits the child must type: one below 10, otherwise two. cc keeps a
-        // copy for clear and retry.
-        if (this.p1 < 10)
+        // ct is the number of digits the child must type: one below 10, otherwise two. digitCount
+        // keeps a copy for clear and retry.
+        if (this.price < 10)
         {
             GameManager.Instance.ct = 1;
-            this.cc = 1;
+            this.digitCount = 1;
         }
         else
         {
             GameManager.Instance.ct = 2;
-            this.cc = 2;
+            this.digitCount = 2;
         }
-        this.characters[this.chr].transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = this.tags[this.p];
+        this.characters[this.chr].transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = this.tags[this.tagIndex];
         this.characters[this.chr].transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         iTween.ScaleTo(GameObject.Find("Calculator"), iTween.Hash(new object[]
         {
@@ -722,9 +722,9 @@ public class ShopCart : MonoBehaviour
         {
             this.boxbutton[i].GetComponent<BoxCollider>().enabled = true;
         }
-        // noi equals noOfItems only on the first item of a customer, since noOfItems has not been
-        // decremented yet for later items.
-        if (this.noi == this.noOfItems)
+        // firstItem equals noOfItems only on the first item of a customer, since noOfItems has not
+        // been decremented yet for later items.
+        if (this.firstItem == this.noOfItems)
         {
             this.enterPrice.SetActive(true);
         }
@@ -763,8 +763,8 @@ public class ShopCart : MonoBehaviour
     }
 
     /// <summary>
-    /// Keypad handler. Key 10 is the 0 key. Digits build n2 left to right. For example, 1 then 2
-    /// gives 1, then 10, then 12.
+    /// Keypad handler. Key 10 is the 0 key. Digits build typedNumber left to right. For example, 1
+    /// then 2 gives 1, then 10, then 12.
     /// </summary>
     public void EnterNumber(int num)
     {
@@ -776,16 +776,16 @@ public class ShopCart : MonoBehaviour
         this.enterPrice.SetActive(false);
         this.total.SetActive(false);
         this.n1.SetActive(true);
-        this.n2 += num;
+        this.typedNumber += num;
         // When ct reaches 0, all digits are in. The keypad then locks and the "plus" button takes
         // focus to submit.
         GameManager.Instance.ct--;
-        this.n1.GetComponent<Text>().text = this.n2.ToString();
+        this.n1.GetComponent<Text>().text = this.typedNumber.ToString();
         if (GameManager.Instance.ct == 0)
         {
             GameObject.Find("circleind2").GetComponent<SpriteRenderer>().enabled = false;
             iTween.Stop(GameObject.Find("circleind2"));
-            this.c1 = this.n2;
+            this.enteredPrice = this.typedNumber;
             for (int i = 0; i < 10; i++)
             {
                 iTween.ScaleTo(GameObject.Find(i.ToString()), iTween.Hash(new object[]
@@ -831,9 +831,9 @@ public class ShopCart : MonoBehaviour
         }
         else
         {
-            // Shifts left for the next digit. It is skipped after the last digit so n2 stays the
-            // typed value.
-            this.n2 *= 10;
+            // Shifts left for the next digit. It is skipped after the last digit so typedNumber
+            // stays the typed value.
+            this.typedNumber *= 10;
         }
     }
     /// <summary>
@@ -859,9 +859,9 @@ public class ShopCart : MonoBehaviour
         }));
         this.n1.SetActive(false);
         GameObject.Find("clear").GetComponent<tk2dButton>().enabled = false;
-        if (this.p1 == this.c1)
+        if (this.price == this.enteredPrice)
         {
-            GameManager.Instance.totalcost += this.c1;
+            GameManager.Instance.totalcost += this.enteredPrice;
             // ctr2 picks the next free price line. Earlier lines shrink font (9, 8, 7, 6) as more
             // lines appear so up to four fit. The same values also go to the cp_ copies.
             if (GameManager.Instance.ctr2 == 1)
@@ -870,8 +870,8 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr1.GetComponent<Text>().fontSize = 9;
                 this.pr1.SetActive(true);
                 this.cp_pr1.SetActive(true);
-                this.pr1.GetComponent<Text>().text = "+$ " + this.c1.ToString();
-                this.cp_pr1.GetComponent<Text>().text = "+$ " + this.c1.ToString();
+                this.pr1.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
+                this.cp_pr1.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 GameManager.Instance.ctr2++;
             }
             else if (GameManager.Instance.ctr2 == 2)
@@ -883,8 +883,8 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr2.SetActive(true);
                 this.pr2.GetComponent<Text>().fontSize = 8;
                 this.cp_pr2.GetComponent<Text>().fontSize = 8;
-                this.pr2.GetComponent<Text>().text = "+$ " + this.c1.ToString();
-                this.cp_pr2.GetComponent<Text>().text = "+$ " + this.c1.ToString();
+                this.pr2.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
+                this.cp_pr2.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 GameManager.Instance.ctr2++;
             }
             else if (GameManager.Instance.ctr2 == 3)
@@ -899,8 +899,8 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr3.SetActive(true);
                 this.pr3.GetComponent<Text>().fontSize = 7;
                 this.cp_pr3.GetComponent<Text>().fontSize = 7;
-                this.pr3.GetComponent<Text>().text = "+$ " + this.c1.ToString();
-                this.cp_pr3.GetComponent<Text>().text = "+$ " + this.c1.ToString();
+                this.pr3.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
+                this.cp_pr3.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 GameManager.Instance.ctr2++;
             }
             else if (GameManager.Instance.ctr2 == 4)
@@ -918,8 +918,8 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr4.SetActive(true);
                 this.pr4.GetComponent<Text>().fontSize = 6;
                 this.cp_pr4.GetComponent<Text>().fontSize = 6;
-                this.pr4.GetComponent<Text>().text = "+$ " + this.c1.ToString();
-                this.cp_pr4.GetComponent<Text>().text = "+$ " + this.c1.ToString();
+                this.pr4.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
+                this.cp_pr4.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 GameManager.Instance.ctr2++;
             }
             this.total.SetActive(true);
@@ -937,9 +937,9 @@ public class ShopCart : MonoBehaviour
             this.total.SetActive(true);
             this.total.GetComponent<Text>().text = " Invalid Price!";
             GameObject.Find("clear").GetComponent<tk2dButton>().enabled = true;
-            this.n2 = 0;
+            this.typedNumber = 0;
             // The retry needs the full digit count again.
-            GameManager.Instance.ct = this.cc;
+            GameManager.Instance.ct = this.digitCount;
             for (int i = 0; i < 10; i++)
             {
                 iTween.ScaleTo(GameObject.Find(i.ToString()), iTween.Hash(new object[]
@@ -973,11 +973,11 @@ public class ShopCart : MonoBehaviour
     }
     /// <summary>
     /// Grows the bar 0.02 per frame until it reaches barnum, then plays the fill effect once and
-    /// stops. flag is raised again by getPrice.
+    /// stops. fillBar is raised again by getPrice.
     /// </summary>
     private void Update()
     {
-        if (!this.flag)
+        if (!this.fillBar)
         {
             return;
         }
@@ -989,6 +989,6 @@ public class ShopCart : MonoBehaviour
         }
         GameObject.Find("spi1").GetComponent<ParticleSystem>().Play();
         GameObject.Find("barS").GetComponent<AudioSource>().Play();
-        this.flag = false;
+        this.fillBar = false;
     }
 }
