@@ -1,15 +1,15 @@
 /// <summary>
-/// Counters shared by the picker and the shop: ctr is the picker's page, ctr2 the next price
-/// line, ct the digits still to type, money the notes paid, totalcost the customer's total.
+/// Counters shared by the picker and the shop: the picker's page, the shop's next price line, the
+/// digits still to type, the notes paid (money) and the customer's total (totalcost).
 /// </summary>
 public class GameManager
 {
 	public static GameManager Instance = new GameManager();
 
-	public int ctr;
-	public int ctr2;
+	public int page;
+	public int priceLine;
 	public bool mybool;
 	public int money;
 	public int totalcost;
-	public int ct;
+	public int digitsLeft;
 }

@@ -84,11 +84,11 @@ public class ShopCart : MonoBehaviour
         this.fillBar = false;
         this.prfg = new bool[4];
         GameManager.Instance.money = 0;
-        // ctr2 is the 1-based slot for the next price line (pr1..pr4). It must start at 1 or
+        // priceLine is the 1-based slot for the next price line (pr1..pr4). It must start at 1 or
         // Calculate writes to no slot.
-        GameManager.Instance.ctr2 = 1;
+        GameManager.Instance.priceLine = 1;
         GameManager.Instance.totalcost = 0;
-        GameManager.Instance.ct = 0;
+        GameManager.Instance.digitsLeft = 0;
         // Only item1..item5 are refreshed, using items[1]..items[5]. Index 0 of items is never
         // used here.
         for (int i = 1; i < 6; i++)
@@ -135,11 +135,11 @@ public class ShopCart : MonoBehaviour
     private IEnumerator MoveCharacter()
     {
         GameManager.Instance.totalcost = 0;
-        GameManager.Instance.ctr2 = 1;
+        GameManager.Instance.priceLine = 1;
         if (this.noOfPeople != 0)
         {
             // Each customer asks for 1-4 items. Four matches the four price lines pr1..pr4 and the
-            // ctr2 branches in Calculate.
+            // priceLine branches in Calculate.
             this.noOfItems = UnityEngine.Random.Range(1, 5);
             Debug.Log("noOfItems=" + this.noOfItems);
             // barStep is the progress-bar share per item. For example, 3 items gives 0.333 each, so
@@ -298,8 +298,8 @@ public class ShopCart : MonoBehaviour
     }
 
     /// <summary>
-    /// Calculator "clear" button. It throws away the digits typed so far and restores ct to the
-    /// digit count saved in digitCount, so the same price can be re-entered. It also puts the
+    /// Calculator "clear" button. It throws away the digits typed so far and restores digitsLeft to
+    /// the digit count saved in digitCount, so the same price can be re-entered. It also puts the
     /// keypad back into its pulsing, clickable state.
     /// </summary>
     public void clearScreen()
@@ -319,8 +319,8 @@ public class ShopCart : MonoBehaviour
             iTween.EaseType.linear
         }));
         GameObject.Find("plus").GetComponent<tk2dButton>().enabled = false;
-        // digitCount keeps the original digit count because EnterNumber counts ct down to 0.
-        GameManager.Instance.ct = this.digitCount;
+        // digitCount keeps the original digit count, since EnterNumber counts digitsLeft down.
+        GameManager.Instance.digitsLeft = this.digitCount;
         this.typedNumber = 0;
         this.pr1.SetActive(false);
         this.pr2.SetActive(false);
@@ -691,16 +691,16 @@ public class ShopCart : MonoBehaviour
             this.tagIndex = num - 5;
             this.price = num;
         }
-        // ct is the number of digits the child must type: one below 10, otherwise two. digitCount
-        // keeps a copy for clear and retry.
+        // digitsLeft is the number of digits the child must type: one below 10, otherwise two.
+        // digitCount keeps a copy for clear and retry.
         if (this.price < 10)
         {
-            GameManager.Instance.ct = 1;
+            GameManager.Instance.digitsLeft = 1;
             this.digitCount = 1;
         }
         else
         {
-            GameManager.Instance.ct = 2;
+            GameManager.Instance.digitsLeft = 2;
             this.digitCount = 2;
         }
         this.characters[this.chr].transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = this.tags[this.tagIndex];
@@ -777,11 +777,11 @@ public class ShopCart : MonoBehaviour
         this.total.SetActive(false);
         this.n1.SetActive(true);
         this.typedNumber += num;
-        // When ct reaches 0, all digits are in. The keypad then locks and the "plus" button takes
-        // focus to submit.
-        GameManager.Instance.ct--;
+        // When digitsLeft reaches 0, all digits are in. The keypad then locks and the "plus" button
+        // takes focus to submit.
+        GameManager.Instance.digitsLeft--;
         this.n1.GetComponent<Text>().text = this.typedNumber.ToString();
-        if (GameManager.Instance.ct == 0)
+        if (GameManager.Instance.digitsLeft == 0)
         {
             GameObject.Find("circleind2").GetComponent<SpriteRenderer>().enabled = false;
             iTween.Stop(GameObject.Find("circleind2"));
@@ -862,9 +862,9 @@ public class ShopCart : MonoBehaviour
         if (this.price == this.enteredPrice)
         {
             GameManager.Instance.totalcost += this.enteredPrice;
-            // ctr2 picks the next free price line. Earlier lines shrink font (9, 8, 7, 6) as more
-            // lines appear so up to four fit. The same values also go to the cp_ copies.
-            if (GameManager.Instance.ctr2 == 1)
+            // priceLine picks the next free price line. Earlier lines shrink font (9, 8, 7, 6) as
+            // more lines appear so up to four fit. The same values also go to the cp_ copies.
+            if (GameManager.Instance.priceLine == 1)
             {
                 this.pr1.GetComponent<Text>().fontSize = 9;
                 this.cp_pr1.GetComponent<Text>().fontSize = 9;
@@ -872,9 +872,9 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr1.SetActive(true);
                 this.pr1.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 this.cp_pr1.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
-                GameManager.Instance.ctr2++;
+                GameManager.Instance.priceLine++;
             }
-            else if (GameManager.Instance.ctr2 == 2)
+            else if (GameManager.Instance.priceLine == 2)
             {
                 this.pr1.GetComponent<Text>().fontSize = 8;
                 this.cp_pr1.GetComponent<Text>().fontSize = 8;
@@ -885,9 +885,9 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr2.GetComponent<Text>().fontSize = 8;
                 this.pr2.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 this.cp_pr2.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
-                GameManager.Instance.ctr2++;
+                GameManager.Instance.priceLine++;
             }
-            else if (GameManager.Instance.ctr2 == 3)
+            else if (GameManager.Instance.priceLine == 3)
             {
                 this.pr1.GetComponent<Text>().fontSize = 7;
                 this.cp_pr1.GetComponent<Text>().fontSize = 7;
@@ -901,9 +901,9 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr3.GetComponent<Text>().fontSize = 7;
                 this.pr3.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 this.cp_pr3.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
-                GameManager.Instance.ctr2++;
+                GameManager.Instance.priceLine++;
             }
-            else if (GameManager.Instance.ctr2 == 4)
+            else if (GameManager.Instance.priceLine == 4)
             {
                 this.pr1.GetComponent<Text>().fontSize = 6;
                 this.cp_pr1.GetComponent<Text>().fontSize = 6;
@@ -920,7 +920,7 @@ public class ShopCart : MonoBehaviour
                 this.cp_pr4.GetComponent<Text>().fontSize = 6;
                 this.pr4.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
                 this.cp_pr4.GetComponent<Text>().text = "+$ " + this.enteredPrice.ToString();
-                GameManager.Instance.ctr2++;
+                GameManager.Instance.priceLine++;
             }
             this.total.SetActive(true);
             this.cptoatal.SetActive(true);
@@ -939,7 +939,7 @@ public class ShopCart : MonoBehaviour
             GameObject.Find("clear").GetComponent<tk2dButton>().enabled = true;
             this.typedNumber = 0;
             // The retry needs the full digit count again.
-            GameManager.Instance.ct = this.digitCount;
+            GameManager.Instance.digitsLeft = this.digitCount;
             for (int i = 0; i < 10; i++)
             {
                 iTween.ScaleTo(GameObject.Find(i.ToString()), iTween.Hash(new object[]

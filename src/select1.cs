@@ -14,24 +14,24 @@ public class select1 : MonoBehaviour {
 	void Start () {
 		WatchVideo.canvasName = "none";
 		WatchVideo.pause.SetActive(true);
-		// ctr indexes pos; the picker spans pages 1 to 3, so pos needs at least four entries.
-		GameManager.Instance.ctr = 1;
+		// page indexes pos; the picker spans pages 1 to 3, so pos needs at least four entries.
+		GameManager.Instance.page = 1;
 
 	}
 	/// <summary>
 	/// Advances one page; all buttons are disabled during the one-second slide so taps cannot
-	/// change ctr mid-move.
+	/// change page mid-move.
 	/// </summary>
 	IEnumerator next() {
 		MainScr.ClickSounds();
 		GameObject.Find("back").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("next").GetComponent<tk2dButton>().enabled = false;
-		GameManager.Instance.ctr++;
+		GameManager.Instance.page++;
 
 		GameObject.Find("scene1").GetComponent<tk2dButton>().enabled=false;
 		GameObject.Find("scene2").GetComponent<tk2dButton>().enabled=false;
 		GameObject.Find("scene3").GetComponent<tk2dButton>().enabled = false;
-		iTween.MoveTo(GameObject.Find("sn"), iTween.Hash("position",pos[GameManager.Instance.ctr],"islocal",true,"time",1f,"easetype",iTween.EaseType.linear));
+		iTween.MoveTo(GameObject.Find("sn"), iTween.Hash("position",pos[GameManager.Instance.page],"islocal",true,"time",1f,"easetype",iTween.EaseType.linear));
 		// Matches the tween time of 1 second, so buttons come back only after the slide ends.
 		yield return new WaitForSeconds(1f);
 
@@ -40,8 +40,8 @@ public class select1 : MonoBehaviour {
 		GameObject.Find("scene3").GetComponent<tk2dButton>().enabled = true;
 
 		
-		// On the last page the next button is hidden and disabled so ctr cannot exceed 3.
-		if(GameManager.Instance.ctr == 3)
+		// On the last page the next button is hidden and disabled so page cannot exceed 3.
+		if(GameManager.Instance.page == 3)
 		{
 			GameObject.Find("back").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("back").GetComponent<SpriteRenderer>().enabled = true;
@@ -60,7 +60,7 @@ public class select1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Steps back one page, mirroring next, with ctr bounded below at 1.
+	/// Steps back one page, mirroring next, with page bounded below at 1.
 	/// </summary>
 	IEnumerator prev() {
 		GameObject.Find("back").GetComponent<tk2dButton>().enabled = false;
@@ -69,16 +69,16 @@ public class select1 : MonoBehaviour {
 		GameObject.Find("scene2").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("scene3").GetComponent<tk2dButton>().enabled = false;
 		MainScr.ClickSounds();
-		GameManager.Instance.ctr--;
-		iTween.MoveTo(GameObject.Find("sn"),iTween.Hash("position",pos[GameManager.Instance.ctr],"islocal",true,"time",1f,"easetype",iTween.EaseType.linear));
+		GameManager.Instance.page--;
+		iTween.MoveTo(GameObject.Find("sn"),iTween.Hash("position",pos[GameManager.Instance.page],"islocal",true,"time",1f,"easetype",iTween.EaseType.linear));
 		yield return new WaitForSeconds(1f);
 		
 		GameObject.Find("scene1").GetComponent<tk2dButton>().enabled=true;
 		GameObject.Find("scene2").GetComponent<tk2dButton>().enabled = true;
 		GameObject.Find("scene3").GetComponent<tk2dButton>().enabled = true;
 		
-		// On the first page back is hidden and disabled so ctr cannot drop below 1.
-		if(GameManager.Instance.ctr == 1)
+		// On the first page back is hidden and disabled so page cannot drop below 1.
+		if(GameManager.Instance.page == 1)
 		{
 			GameObject.Find("next").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find("next").GetComponent<SpriteRenderer>().enabled = true;

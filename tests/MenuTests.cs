@@ -83,7 +83,7 @@ public class MenuTests
     public void ScenePickerPagesAndSendsEachShopOn()
     {
         var p = new Play().Do("load SelectScene", "tap next", "wait 1.1");
-        Assert.Equal(2, GameManager.Instance.ctr);
+        Assert.Equal(2, GameManager.Instance.page);
         p.Do("tap scene2", "wait 1.1");
         Assert.Equal(("TapGame", "SelectLevel", 2), (p.Scene, DProjectManager.loadSceneName, PlayerPrefs.GetInt("sceneno")));
 
@@ -99,12 +99,12 @@ public class MenuTests
         var p = new Play().Do("load SelectScene");
         Assert.False(Play.Find("back").GetComponent<tk2dButton>().enabled);
         p.Do("tap next", "wait 1.1", "tap next", "wait 1.1");
-        Assert.Equal(3, GameManager.Instance.ctr);
+        Assert.Equal(3, GameManager.Instance.page);
         Assert.False(Play.Find("next").GetComponent<tk2dButton>().enabled);
         p.Do("tap next", "wait 1.1");
-        Assert.Equal(3, GameManager.Instance.ctr);
+        Assert.Equal(3, GameManager.Instance.page);
         p.Do("tap back", "wait 1.1", "tap back", "wait 1.1", "tap back", "wait 1.1");
-        Assert.Equal(1, GameManager.Instance.ctr);
+        Assert.Equal(1, GameManager.Instance.page);
         Assert.False(Play.Find("back").GetComponent<tk2dButton>().enabled);
     }
 
