@@ -9,7 +9,7 @@ public class CTimer : MonoBehaviour
 	public float timer;
 	
 	public GUIStyle testFont;
-	private string secondss;     
+	private string secondsText;     
 	public static string totalTime;
 	public Vector2 timerPosition;
 
@@ -40,19 +40,19 @@ public class CTimer : MonoBehaviour
 			this.gameObject.SetActive(false);
 		}
 		// The cast truncates toward zero, so 0.4 seconds left shows "00".
-		int mintues=(int)timer;
+		int seconds=(int)timer;
 		
-		secondss=mintues.ToString();
-		if(secondss.Length==1)
+		secondsText=seconds.ToString();
+		if(secondsText.Length==1)
 		{
-			secondss="0"+secondss;
+			secondsText="0"+secondsText;
 		}
 	}
 	
 	void OnGUI()
 	{
 		testFont.fontSize = (int)CCAppController.getMWidth(35);
-		totalTime=secondss;
+		totalTime=secondsText;
 		
 		GUI.Label(new Rect(CCAppController.getMWidth(timerPosition.x),CCAppController.getMHeight(timerPosition.y),0,0),totalTime,testFont);
 	}

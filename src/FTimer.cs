@@ -10,7 +10,7 @@ public class FTimer : MonoBehaviour
 	public float timer;
 	
 	public GUIStyle testFont;
-	private string secondss;     
+	private string secondsText;     
 	public static string totalTime;
 	public Vector2 timerPosition;
 
@@ -40,19 +40,19 @@ public class FTimer : MonoBehaviour
 			this.gameObject.SetActive(false);
 		}
 		// Truncated to whole seconds and padded to two digits, e.g. 5.3 shows "05".
-		int mintues=(int)timer;
+		int seconds=(int)timer;
 		
-		secondss=mintues.ToString();
-		if(secondss.Length==1)
+		secondsText=seconds.ToString();
+		if(secondsText.Length==1)
 		{
-			secondss="0"+secondss;
+			secondsText="0"+secondsText;
 		}
 	}
 	
 	void OnGUI()
 	{
 		testFont.fontSize = (int)CCAppController.getMWidth(30.5f);
-		totalTime=secondss;
+		totalTime=secondsText;
 		
 		GUI.Label(new Rect(CCAppController.getMWidth(timerPosition.x),CCAppController.getMHeight(timerPosition.y),0,0),totalTime,testFont);
 	}
