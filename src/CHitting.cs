@@ -10,8 +10,6 @@ public class CHitting : MonoBehaviour
 	public int characterType;  // 1= smallcharacter 2=clock 3=coin 4 =bombbomb
 	public GameObject parent;
 	private Animator anim;
-	private GameObject objectinstantiate;
-	private GameObject inst;
 
 	public GameObject bomb;
 	public GameObject charscore;
@@ -79,7 +77,7 @@ public class CHitting : MonoBehaviour
 							DProjectManager.isReplay=true;
 							CCAppController.Cbombing=true;
 
-							objectinstantiate=Instantiate(bomb,transform.position,transform.rotation) as GameObject;
+							Instantiate(bomb,transform.position,transform.rotation);
 							gameObject.GetComponentInParent<CGeneratingObjects>().alreadyGenerate=false;
 							GetComponent<Renderer>().enabled=false;
 							Debug.LogError("Application Reloaded");
@@ -98,7 +96,7 @@ public class CHitting : MonoBehaviour
 								CCAppController.Cscore=CCAppController.Cscore+5;
 								character=true;
 								anim.SetTrigger("Scale");
-								inst=Instantiate(charscore,transform.position,transform.rotation) as GameObject;
+								Instantiate(charscore,transform.position,transform.rotation);
 							}
 
 							if(characterType==2 && !clock)
@@ -107,9 +105,9 @@ public class CHitting : MonoBehaviour
 								clock=true;
 								// Needs an active object named "Timmer" that has a CTimer; without
 								// one this line throws.
-								GameObject lol=GameObject.Find("Timmer");
-								lol.GetComponent<CTimer>().timer+=2f;
-								inst=Instantiate(time,transform.position,transform.rotation) as GameObject;
+								GameObject timer=GameObject.Find("Timmer");
+								timer.GetComponent<CTimer>().timer+=2f;
+								Instantiate(time,transform.position,transform.rotation);
 							}
 
 							if(characterType==3 && !coin)
@@ -117,7 +115,7 @@ public class CHitting : MonoBehaviour
 								CCAppController.Cscore=CCAppController.Cscore+20;
 								coin=true;
 								anim.SetTrigger("Scale");
-								inst=Instantiate(coinscore,transform.position,transform.rotation) as GameObject;
+								Instantiate(coinscore,transform.position,transform.rotation);
 							}
 						}
 						

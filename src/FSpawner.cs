@@ -3,12 +3,12 @@ using System.Collections;
 
 /// <summary>
 /// Builds a grid with one odd sprite; the grid grows after each pick, up to 4x4, which matches
-/// spritez's 16 slots.
+/// the 16 slots of cells.
 /// </summary>
 public class FSpawner : MonoBehaviour
 {
 	public Vector3 position;
-	private static bool ic;
+	private static bool growColumns;
 	public GameObject[] character1;
 	public GameObject[] character2;
 	public GameObject[] character3;
@@ -32,14 +32,14 @@ public class FSpawner : MonoBehaviour
 	/// <summary>
 	/// 16 is the largest grid, 4 rows by 4 columns.
 	/// </summary>
-	private GameObject[] spritez=new GameObject[16];
+	private GameObject[] cells=new GameObject[16];
 	
 	private float screenCenterX=Screen.width/1.888f;
 	private float screenCenterY=Screen.height/1.6f;
 
 	/// <summary>
-	/// inrow and ic are static, so grid growth carries across instances until a time-over resets
-	/// them.
+	/// inrow and growColumns are static, so grid growth carries across instances until a time-over
+	/// resets them.
 	/// </summary>
 	private static int inrow=1;
 
@@ -92,15 +92,15 @@ public class FSpawner : MonoBehaviour
 			{
 				// z of 10 is the distance from the camera that ScreenToWorldPoint places the
 				// sprite at.
-				position=Camera.main.ScreenToWorldPoint(new Vector3((float)blockXstart,(float)blockYstart,10f));
+				position=Camera.main.ScreenToWorldPoint(new Vector3(blockXstart,blockYstart,10f));
 				
 				if(j==i)
 				{
-					spritez[i]=Instantiate(character[1],position,Quaternion.identity) as GameObject;
+					cells[i]=Instantiate(character[1],position,Quaternion.identity);
 				}
 				else
 				{
-					spritez[i]=Instantiate(character[0],position,Quaternion.identity) as GameObject;
+					cells[i]=Instantiate(character[0],position,Quaternion.identity);
 				}
 				blockXstart+=spriteWidth*1.6f;
 				i++;
@@ -113,9 +113,9 @@ public class FSpawner : MonoBehaviour
 	public void DestroyGameObjects()
 	{
 		
-		for(int i=0;i<spritez.Length;i++)
+		for(int i=0;i<cells.Length;i++)
 		{
-			GameObject obj=spritez[i];
+			GameObject obj=cells[i];
 			if (obj!=null)
 			{
 				Destroy(obj);
@@ -139,17 +139,17 @@ public class FSpawner : MonoBehaviour
 		if(inrow==2)
 		{
 			inrow=0;
-			if(ic)
+			if(growColumns)
 			{
 				if(noOfColumns<4){
 					noOfColumns++;
-				}ic=false;
+				}growColumns=false;
 			}
 			else
 			{
 				if(noOfRows<4){
 					noOfRows++;
-				}ic=true;
+				}growColumns=true;
 			}
 		}
 	}
@@ -160,7 +160,7 @@ public class FSpawner : MonoBehaviour
 		if(CCAppController.Ftimeover)
 		{
 			inrow=1;
-			ic=false;
+			growColumns=false;
 			DestroyGameObjects();
 		}
 	}
