@@ -23,7 +23,7 @@ public class MainMenuButton : MonoBehaviour
     /// True while any of the three dialogs is shown. In that state Escape closes the dialog instead
     /// of opening one.
     /// </summary>
-    bool DialgouOpen = false;
+    bool DialogOpen = false;
     void Awake()
     {
         // The saved "sound" value sets the sprite, the volume and the message the toggle sends
@@ -47,7 +47,7 @@ public class MainMenuButton : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            if (!DialgouOpen)
+            if (!DialogOpen)
             {
                 // Escape opens a dialog only in scene 1.
                 if (Application.loadedLevel == 1)
@@ -86,7 +86,7 @@ public class MainMenuButton : MonoBehaviour
     }
     public void ExitPanelShow()
     {
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
 
         ExistPanel.SetActive(true);
@@ -97,7 +97,7 @@ public class MainMenuButton : MonoBehaviour
     {
         // Needs a scene object named "adsFree" with a ParticleSystem on its first child.
         GameObject.Find("adsFree").transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(true);
@@ -106,7 +106,7 @@ public class MainMenuButton : MonoBehaviour
     public void RateUsShow()
     {
         
-        DialgouOpen = true;
+        DialogOpen = true;
         DisableAllButtons();
         ExistPanel.SetActive(false);
         InAppBuy.SetActive(false);
@@ -119,7 +119,7 @@ public class MainMenuButton : MonoBehaviour
     }
     public void HideAllPanel()
     {
-        DialgouOpen = false;
+        DialogOpen = false;
         PlayerPrefs.SetInt("escbtn", 0);
        EnableAllButons();
         ExistPanel.SetActive(false);
