@@ -9,10 +9,10 @@ using DG.Tweening;
 public class MainScr : MonoBehaviour {
 	public Sprite on; 
 	public Sprite off; 
-	public static AudioClip audio;
-	public static AudioClip audio1;
-	public static AudioClip audio2;
-	public static AudioClip audio3;
+	public static AudioClip appreciationClip;
+	public static AudioClip clickClip;
+	public static AudioClip effectClip;
+	public static AudioClip moveClip;
 
 	void Awake()
 	{
@@ -143,24 +143,24 @@ public class MainScr : MonoBehaviour {
 	public static void apriciationSounds()
 	{
 		int j=Random.Range(1,20);
-		audio = Resources.Load("Sound/"+j, typeof(AudioClip))as AudioClip;
-		GameObject.Find("AppSnd").GetComponent<AudioSource>().clip = audio;			
+		appreciationClip = Resources.Load("Sound/"+j, typeof(AudioClip))as AudioClip;
+		GameObject.Find("AppSnd").GetComponent<AudioSource>().clip = appreciationClip;			
 		GameObject.Find("AppSnd").GetComponent<AudioSource>().Play();
 	}
 	public static void ClickSounds()
 	{
 		// Click clips go from click1 to click6.
 		int j=Random.Range(1,7);
-		audio1 = Resources.Load("Sound/click"+j, typeof(AudioClip))as AudioClip;
-		GameObject.Find("Sndclick").GetComponent<AudioSource>().clip = audio1;			
+		clickClip = Resources.Load("Sound/click"+j, typeof(AudioClip))as AudioClip;
+		GameObject.Find("Sndclick").GetComponent<AudioSource>().clip = clickClip;			
 		GameObject.Find("Sndclick").GetComponent<AudioSource>().Play();
 	}
 	public static void effectSounds()
 	{
 		// Effect clips go from effect1 to effect10.
 		int j=Random.Range(1,11);
-		audio2 = Resources.Load("Sound/effect"+j, typeof(AudioClip))as AudioClip;
-		GameObject.Find("effclick").GetComponent<AudioSource>().clip = audio2;			
+		effectClip = Resources.Load("Sound/effect"+j, typeof(AudioClip))as AudioClip;
+		GameObject.Find("effclick").GetComponent<AudioSource>().clip = effectClip;			
 		GameObject.Find("effclick").GetComponent<AudioSource>().Play();
 	}
 
@@ -168,8 +168,8 @@ public class MainScr : MonoBehaviour {
 	{
 		// Move clips go from move1 to move7; this needs a scene object named "moveclick".
 		int j=Random.Range(1,8);
-		audio3 = Resources.Load("Sound/move"+j, typeof(AudioClip))as AudioClip;
-		GameObject.Find("moveclick").GetComponent<AudioSource>().clip = audio3;			
+		moveClip = Resources.Load("Sound/move"+j, typeof(AudioClip))as AudioClip;
+		GameObject.Find("moveclick").GetComponent<AudioSource>().clip = moveClip;			
 		GameObject.Find("moveclick").GetComponent<AudioSource>().Play();
 	}
 
